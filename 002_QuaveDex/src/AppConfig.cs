@@ -17,7 +17,7 @@ namespace QuaveDex
             {
                 // Every service address below is built from this value, so changing it moves
                 // templates, registration, password recovery and help together.
-                return "https://www.renrovio.com";
+                return Properties.Settings.Default.ServerUrl;
             }
         }
 
@@ -174,9 +174,8 @@ namespace QuaveDex
         {
             get
             {
-                // Kept separate from ServerUrl, so the two can point to different hosts if one
-                // changes.
-                return "https://www.renrovio.com";
+                // Kept as its own address; it reads the same ServerUrl setting.
+                return Properties.Settings.Default.ServerUrl;
             }
         }
     }

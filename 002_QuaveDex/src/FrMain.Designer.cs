@@ -40,7 +40,7 @@ namespace QuaveDex
             //初始化试卷年份
             txtPaperYear.Text = DateTime.Now.Year.ToString();
             //初始化学习须知
-            QuaveDex.Update.Business.Action<string, WebBrowser> func = GoToHttp;
+            QuaveDex.Business.Action<string, WebBrowser> func = GoToHttp;
             func.BeginInvoke(AppConfig.UploadExplainUrl, wbUploadExplain, null, null);
         }
 
@@ -77,7 +77,7 @@ namespace QuaveDex
         {
             _publicExamInfo = e.ExamInfo;
 
-            this.BeginInvoke(new QuaveDex.Update.Business.Action(() => {
+            this.BeginInvoke(new QuaveDex.Business.Action(() => {
                 this.BindListBox(Properties.Settings.Default.PreExam, Properties.Settings.Default.PreSubject);
             }));
         }
@@ -105,7 +105,7 @@ namespace QuaveDex
 
                 if (UserInfoInstance.Instance.isVIP)
                 {               
-                    this.BeginInvoke(new QuaveDex.Update.Business.Action(() => {
+                    this.BeginInvoke(new QuaveDex.Business.Action(() => {
                         this.ShowTabCPUpload();
                         this.lblTab_Click(this.lblTabCPUpload, null);
                         this.lblTabCPUpload_Click(null, null);
@@ -137,7 +137,7 @@ namespace QuaveDex
                 _privateSubjectList.Clear();
                 _privateSubjectList.Add(new PrivateSubject { ExamName = "我的考试", Name = "我的科目" });
             }
-            this.BeginInvoke(new QuaveDex.Update.Business.Action(() =>
+            this.BeginInvoke(new QuaveDex.Business.Action(() =>
             {
                 BindComBoxDataSource<IList<string>>(cmbExam, _privateExamList, "", "");
 
@@ -157,7 +157,7 @@ namespace QuaveDex
             {
                 return;
             }
-            this.BeginInvoke(new QuaveDex.Update.Business.Action(() =>
+            this.BeginInvoke(new QuaveDex.Business.Action(() =>
             {
                 _listBoxHistory.NormalSelectExamID = e.SelectedInfo.SelectedExam;
                 _listBoxHistory.NormalSelectSubjectID = e.SelectedInfo.SelectedSubject;
@@ -841,7 +841,7 @@ namespace QuaveDex
         {
             if (e.IsCancelUpload)
             {
-                this.BeginInvoke(new QuaveDex.Update.Business.Action(() =>
+                this.BeginInvoke(new QuaveDex.Business.Action(() =>
                 {
                     CtrlControlInUpload(true);
                     ClearProgressValueAndUpdateInfo(e.Msg);
@@ -861,7 +861,7 @@ namespace QuaveDex
                     return;
                 }
                 _handStep = HandStep.Step2;
-                this.BeginInvoke(new QuaveDex.Update.Business.Action(() =>
+                this.BeginInvoke(new QuaveDex.Business.Action(() =>
                 {
                     this.InitProgress(int.MaxValue, 0, " 正在上传。", 0);
                 }));
@@ -902,7 +902,7 @@ namespace QuaveDex
             if (_paperHasError)
             {
                 string msg = "您选择要上传的文档存在错误，请修改错误后，再上传！";
-                this.BeginInvoke(new QuaveDex.Update.Business.Action(() =>
+                this.BeginInvoke(new QuaveDex.Business.Action(() =>
                 {
                     this.pbBar.Value = pbBar.Minimum;
                     this.lblInfo.Text = msg;
@@ -955,7 +955,7 @@ namespace QuaveDex
                     DialogResult result1 = MsgBoxHelper.ShowYesNoBox(msg, "提示", MessageBoxIcon.Warning);
                     if (result1 == DialogResult.No)
                     {
-                        this.BeginInvoke(new QuaveDex.Update.Business.Action(() => {
+                        this.BeginInvoke(new QuaveDex.Business.Action(() => {
                             CtrlControlInUpload(true);
                             ClearProgressValueAndUpdateInfo("用户取消上传！");
                         }));
@@ -993,7 +993,7 @@ namespace QuaveDex
 
         private void UploadThread_OnError(object sender, UploadThreadOnErrorEventArgs e)
         {
-            this.BeginInvoke(new QuaveDex.Update.Business.Action(() =>
+            this.BeginInvoke(new QuaveDex.Business.Action(() =>
             {
                 string msg = e.Msg;
                 OutPutInfo(msg, e.Exception.Message);
@@ -1012,7 +1012,7 @@ namespace QuaveDex
         {
             string filename = GetUploadFileName(paperType);
             string msg = string.Empty;
-            this.BeginInvoke(new QuaveDex.Update.Business.Action(() =>
+            this.BeginInvoke(new QuaveDex.Business.Action(() =>
             {
                 if (isUploadSucess)
                 {

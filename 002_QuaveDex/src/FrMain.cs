@@ -1499,7 +1499,7 @@ namespace QuaveDex
             }
             // BeginInvoke queues UpdateProcess on the UI thread without waiting, so the worker
             // thread is not blocked.
-            this.BeginInvoke(new QuaveDex.Update.Business.Action<int, string>(UpdateProcess), value, msg);
+            this.BeginInvoke(new QuaveDex.Business.Action<int, string>(UpdateProcess), value, msg);
         }
 
         /// <summary>

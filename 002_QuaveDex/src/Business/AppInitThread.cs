@@ -97,6 +97,8 @@ namespace QuaveDex.Business
                 if (! di.Exists)
                 {
                     di.Create();
+                    // Refresh drops the cached "missing" state, so the attribute can be set.
+                    di.Refresh();
                     // Assigning rather than OR-ing is fine here because a new folder has no other
                     // attributes worth keeping.
                     di.Attributes = System.IO.FileAttributes.Hidden;

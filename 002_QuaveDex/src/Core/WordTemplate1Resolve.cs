@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using System.Text.RegularExpressions;
-using QuaveDex.Domain;
 using QuaveDex.Entity;
 using QuaveDex.Entity.Enum;
 using QuaveDex.Utilities;

@@ -95,7 +95,9 @@ namespace QuaveDex.Entity.Enum
         //不定项
         IndefiniteTerm = 10,
         //匹配题
-        Matching = 11
+        Matching = 11,
+        //无法识别的题型
+        FreeChioce = 12
     }
 
 
