@@ -24,6 +24,7 @@ namespace QuaveDex
             this.MaximizeBox = false;
             this.MinimizeBox = false;
             this.ShowInTaskbar = false;
+            this.TopMost = true;
             this.ClientSize = new Size(320, 150);
             this.Font = new Font("宋体", 9F);
 
@@ -39,17 +40,10 @@ namespace QuaveDex
             lnkWebsite.LinkClicked += new LinkLabelLinkClickedEventHandler(this.lnkWebsite_LinkClicked);
             btnOk.Text = "确定";
             btnOk.Location = new Point(220, 110);
+            btnOk.Size = new Size(80, 28);
             btnOk.DialogResult = DialogResult.OK;
             this.AcceptButton = btnOk;
             this.Controls.AddRange(new Control[] { lblName, lblVersion, lnkWebsite, btnOk });
-        }
-
-        /// <summary>
-        /// 显示的版本
-        /// </summary>
-        public string VersionText
-        {
-            get { return lblVersion.Text; }
         }
 
         private void lnkWebsite_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)

@@ -56,7 +56,7 @@ namespace QuaveDex
             for (int i = 0; i < buttons.Length; i++)
             {
                 buttons[i].Visible = i < buttonsName.Length;
-                if (buttons[i].Visible)
+                if (i < buttonsName.Length)
                 {
                     buttons[i].Text = buttonsName[i];
                     buttons[i].Location = new Point(left + i * 90, this.ClientSize.Height - 40);

@@ -31,6 +31,7 @@ namespace QuaveDex
             this.MaximizeBox = false;
             this.MinimizeBox = false;
             this.ShowInTaskbar = false;
+            this.TopMost = true;
             this.ClientSize = new Size(320, 170);
             this.Font = new Font("宋体", 9F);
 
