@@ -156,7 +156,9 @@ namespace QuaveDex.Business
             {
                 for (int i = 1; i < items.Count; i++)
                 {
-                    if (items[i].ParentQuestion == items[i - 1].ParentQuestion && items[i].OrginID != items[i - 1].OrginID + 1)
+                    // Numbers run on through the paper; a new section or material may also start again at 1.
+                    bool restarts = items[i].ParentQuestion != items[i - 1].ParentQuestion && items[i].OrginID == 1;
+                    if (items[i].OrginID != items[i - 1].OrginID + 1 && !restarts)
                     {
                         Error(string.Format("第 {0} 题之后的题号为 {1}，题号不连续。", items[i - 1].OrginID, items[i].OrginID), "");
                     }

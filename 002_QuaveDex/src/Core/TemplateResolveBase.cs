@@ -386,7 +386,7 @@ namespace QuaveDex.Core
                 opts.Add(string.Format("{0}.{1}", _optionNo[i], mcs[i].Groups[2].Value.Trim()));
             }
             title = mcs.Count > 0 ? text.Substring(0, mcs[0].Index) : text;
-            title = title.Trim('\r', '\n', ' ', '\t');
+            title = Regex.Replace(title.Trim('\r', '\n', ' ', '\t'), "^" + no + "[.．、]", "").Trim();
             options = string.Join("\r\n", opts.ToArray());
             if (type == QuestionType.Material)
             {
