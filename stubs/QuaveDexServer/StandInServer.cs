@@ -14,6 +14,9 @@ using System.Threading;
 using System.Web;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
+using NPOI.HSSF.UserModel;
+using NPOI.SS.UserModel;
+using NPOI.XWPF.UserModel;
 using QuaveDex.Utilities;
 
 namespace QuaveDexServer
@@ -258,7 +261,10 @@ namespace QuaveDexServer
             {
                 return Result(400, "缺少试卷文件或试卷信息。");
             }
+            // The paper is known by the name of its file (the document's name, as FrMain offers it).
             JObject paper = JObject.Parse(args);
+            paper["PaperName"] = Path.GetFileNameWithoutExtension(fileName);
+            args = paper.ToString();
             lock (_lock)
             {
                 Directory.CreateDirectory(_storePath);
@@ -343,20 +349,75 @@ namespace QuaveDexServer
         }
 
         /// <summary>
-        /// www/ 下的页面与模板（不区分大小写）
+        /// www/ 下的页面与文件（不区分大小写）；模板 .docx、.xls 由同名的 .txt 生成
         /// </summary>
         private void ServeFile(HttpListenerContext context, string path)
         {
-            string relative = path.TrimStart('/').ToLowerInvariant();
-            string file = Directory.Exists(_wwwPath) ? Directory.GetFiles(_wwwPath, "*", SearchOption.AllDirectories)
-                .FirstOrDefault(f => { string r = f.Substring(_wwwPath.Length + 1).Replace('\\', '/').ToLowerInvariant(); return r == relative || r == relative + ".html"; }) : null;
-            if (file == null)
+            string relative = Uri.UnescapeDataString(path).TrimStart('/').ToLowerInvariant();
+            string source = Path.ChangeExtension(relative, ".txt");
+            string[] files = Directory.Exists(_wwwPath) ? Directory.GetFiles(_wwwPath, "*", SearchOption.AllDirectories) : new string[0];
+            foreach (string file in files)
             {
-                context.Response.StatusCode = 404;
-                context.Response.Close();
-                return;
+                string name = file.Substring(_wwwPath.Length + 1).Replace('\\', '/').ToLowerInvariant();
+                if (name == relative || name == relative + ".html")
+                {
+                    byte[] body = File.ReadAllBytes(file);
+                    if (file.EndsWith(".html"))
+                    {
+                        body = Encoding.UTF8.GetBytes(Encoding.UTF8.GetString(body).Replace("{ServerUrl}", Url));
+                    }
+                    Write(context.Response, file.EndsWith(".html") ? "text/html; charset=utf-8" : "application/octet-stream", body);
+                    return;
+                }
+                if (name == source && (relative.EndsWith(".docx") || relative.EndsWith(".xls")))
+                {
+                    string[] lines = File.ReadAllLines(file, Encoding.UTF8);
+                    Write(context.Response, "application/octet-stream", relative.EndsWith(".docx") ? Docx(lines) : Xls(lines));
+                    return;
+                }
             }
-            Write(context.Response, file.EndsWith(".html") ? "text/html; charset=utf-8" : "application/octet-stream", File.ReadAllBytes(file));
+            context.Response.StatusCode = 404;
+            context.Response.Close();
+        }
+
+        /// <summary>
+        /// 每行一段的 .docx
+        /// </summary>
+        private static byte[] Docx(string[] lines)
+        {
+            XWPFDocument doc = new XWPFDocument();
+            foreach (string line in lines)
+            {
+                doc.CreateParagraph().CreateRun().SetText(line);
+            }
+            using (MemoryStream ms = new MemoryStream())
+            {
+                doc.Write(ms);
+                return ms.ToArray();
+            }
+        }
+
+        /// <summary>
+        /// 每行一行、以制表符分列的 .xls
+        /// </summary>
+        private static byte[] Xls(string[] lines)
+        {
+            IWorkbook workbook = new HSSFWorkbook();
+            ISheet sheet = workbook.CreateSheet("试卷");
+            for (int r = 0; r < lines.Length; r++)
+            {
+                string[] cells = lines[r].Split('\t');
+                IRow row = sheet.CreateRow(r);
+                for (int c = 0; c < cells.Length; c++)
+                {
+                    row.CreateCell(c).SetCellValue(cells[c]);
+                }
+            }
+            using (MemoryStream ms = new MemoryStream())
+            {
+                workbook.Write(ms);
+                return ms.ToArray();
+            }
         }
 
         private static NameValueCollection ReadForm(HttpListenerRequest request)
