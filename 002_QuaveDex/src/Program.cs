@@ -35,7 +35,10 @@ namespace QuaveDex
             initThread.Start(CreateInitThreadPara());
 
             CheckUpdateThread updateThread = new CheckUpdateThread();
-            updateThread.OnCheckUpdateFinshed += frMain.CheckUpdateFinshed;
+            // The event comes on the worker thread; the form's handler shows its question on the UI
+            // thread.
+            updateThread.OnCheckUpdateFinshed += (hasNewVersion, serverProject) =>
+                frMain.BeginInvoke(new QuaveDex.Business.Action<bool, ServerProject>(frMain.CheckUpdateFinshed), hasNewVersion, serverProject);
             updateThread.Start();
 
             Application.Run(frMain);
