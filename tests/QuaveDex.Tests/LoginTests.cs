@@ -22,6 +22,7 @@ namespace QuaveDex.Tests
                 Assert.Equal("u2001", UserInfoInstance.Instance.UserID);
                 Assert.True(UserInfoInstance.Instance.isVIP);
                 Assert.Equal("vipeditor", EncryptUtils.DEncrypt(UserInfoInstance.Instance.UserName));
+                Properties.Settings.Default.Reload();
                 Assert.Contains("u2001", Properties.Settings.Default.UserJson);
                 ExamInfomation partner = (ExamInfomation)typeof(FrMain).GetField("_cpExamInfo", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(main);
                 Assert.Contains(partner.Exams, e => e.ExamName == "护士执业资格");
