@@ -1,3 +1,4 @@
+using System;
 using System.Diagnostics;
 using System.IO;
 using System.Net;
@@ -47,11 +48,18 @@ namespace QuaveDex.Utilities
         }
 
         /// <summary>
-        /// 用系统默认浏览器打开地址
+        /// 用系统默认浏览器打开地址；没有浏览器时记入日志
         /// </summary>
         public static void OpenUrlByBrower(string url)
         {
-            Process.Start(url);
+            try
+            {
+                Process.Start(url);
+            }
+            catch (Exception ex)
+            {
+                Logger.Error("打开网页失败：" + url, ex);
+            }
         }
     }
 }

@@ -18,15 +18,7 @@ namespace QuaveDex
 
         public FrmAbout()
         {
-            this.Text = "关于";
-            this.FormBorderStyle = FormBorderStyle.FixedDialog;
-            this.StartPosition = FormStartPosition.CenterParent;
-            this.MaximizeBox = false;
-            this.MinimizeBox = false;
-            this.ShowInTaskbar = false;
-            this.TopMost = true;
-            this.ClientSize = new Size(320, 150);
-            this.Font = new Font("宋体", 9F);
+            MsgBox.InitDialog(this, "关于", new Size(320, 150));
 
             lblName.Location = new Point(20, 20);
             lblName.AutoSize = true;

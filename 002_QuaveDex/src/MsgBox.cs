@@ -16,15 +16,8 @@ namespace QuaveDex
 
         public MsgBox(string msg, string title, MessageBoxIcon messageBoxIcon)
         {
-            this.Text = title;
-            this.FormBorderStyle = FormBorderStyle.FixedDialog;
+            InitDialog(this, title, new Size(380, 150));
             this.StartPosition = FormStartPosition.CenterScreen;
-            this.MaximizeBox = false;
-            this.MinimizeBox = false;
-            this.ShowInTaskbar = false;
-            this.TopMost = true;
-            this.ClientSize = new Size(380, 150);
-            this.Font = new Font("宋体", 9F);
 
             picIcon.Location = new Point(20, 20);
             picIcon.Size = new Size(32, 32);
@@ -72,6 +65,22 @@ namespace QuaveDex
             DialogBoxResult clicked = (DialogBoxResult)((Button)sender).Tag;
             this.DialogResult = dialogResults[(int)clicked];
             this.Close();
+        }
+
+        /// <summary>
+        /// 对话框的共同样式：固定边框、无最大化最小化、置顶
+        /// </summary>
+        internal static void InitDialog(Form form, string title, Size clientSize)
+        {
+            form.Text = title;
+            form.FormBorderStyle = FormBorderStyle.FixedDialog;
+            form.StartPosition = FormStartPosition.CenterParent;
+            form.MaximizeBox = false;
+            form.MinimizeBox = false;
+            form.ShowInTaskbar = false;
+            form.TopMost = true;
+            form.ClientSize = clientSize;
+            form.Font = new Font("宋体", 9F);
         }
 
         private static Image GetIcon(MessageBoxIcon icon)

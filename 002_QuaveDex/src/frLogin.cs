@@ -25,15 +25,7 @@ namespace QuaveDex
         public frLogin(FrMain frMain)
         {
             this.frMain = frMain;
-            this.Text = "登录";
-            this.FormBorderStyle = FormBorderStyle.FixedDialog;
-            this.StartPosition = FormStartPosition.CenterParent;
-            this.MaximizeBox = false;
-            this.MinimizeBox = false;
-            this.ShowInTaskbar = false;
-            this.TopMost = true;
-            this.ClientSize = new Size(320, 170);
-            this.Font = new Font("宋体", 9F);
+            MsgBox.InitDialog(this, "登录", new Size(320, 170));
 
             Label lblUserName = new Label() { Text = "用户名：", Location = new Point(30, 28), AutoSize = true };
             Label lblPassword = new Label() { Text = "密　码：", Location = new Point(30, 63), AutoSize = true };

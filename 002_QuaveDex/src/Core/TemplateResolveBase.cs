@@ -86,8 +86,6 @@ namespace QuaveDex.Core
         /// </summary>
         protected string _currentQuestionTypeStr;
 
-        protected TemplateResolveContext _context;
-
         /// <summary>
         /// 试卷中的错误
         /// </summary>
@@ -105,7 +103,6 @@ namespace QuaveDex.Core
 
         protected TemplateResolveBase(TemplateResolveContext context)
         {
-            _context = context;
         }
 
         /// <summary>
@@ -193,7 +190,7 @@ namespace QuaveDex.Core
         }
 
         /// <summary>
-        /// 题干：去掉首尾空白，全角字母数字转半角
+        /// 题干：去掉首尾的空白与换行
         /// </summary>
         protected string TitleContenHandler(string text)
         {
