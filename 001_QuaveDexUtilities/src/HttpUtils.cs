@@ -29,6 +29,14 @@ namespace QuaveDex.Utilities
                     stream.Write(data, 0, data.Length);
                 }
             }
+            return ReadResponse(request);
+        }
+
+        /// <summary>
+        /// 发出请求并返回回复的文字（UTF-8）
+        /// </summary>
+        public static string ReadResponse(WebRequest request)
+        {
             using (WebResponse response = request.GetResponse())
             using (StreamReader reader = new StreamReader(response.GetResponseStream(), Encoding.UTF8))
             {

@@ -90,13 +90,7 @@ namespace QuaveDex.Business
                     }
                 }
 
-                string reply;
-                using (WebResponse response = request.GetResponse())
-                using (StreamReader reader = new StreamReader(response.GetResponseStream(), Encoding.UTF8))
-                {
-                    reply = reader.ReadToEnd();
-                }
-                ServiceResult res = JsonConvert.DeserializeObject<ServiceResult>(reply);
+                ServiceResult res = JsonConvert.DeserializeObject<ServiceResult>(HttpUtils.ReadResponse(request));
                 if (OnFinsh != null)
                 {
                     OnFinsh(para.PaperType, res != null && res.StatusCode == 200);

@@ -229,6 +229,11 @@ namespace QuaveDex.Core
             return a;
         }
 
+        private static bool IsJudgeAnswer(string answer)
+        {
+            return answer == "对" || answer == "错";
+        }
+
         /// <summary>
         /// 验证选择题答案：字母必须在选项之内，单选只能有一个；答案整理为大写字母
         /// </summary>
@@ -237,7 +242,7 @@ namespace QuaveDex.Core
             if (type == QuestionType.Judge)
             {
                 answer = CorrectJudgeQuestionAnswer(answer);
-                if (answer != "对" && answer != "错")
+                if (!IsJudgeAnswer(answer))
                 {
                     PaperHasError(string.Format("第 {0} 题是判断题，答案只能为“对”或“错”。", no));
                     return false;
@@ -315,8 +320,16 @@ namespace QuaveDex.Core
             }
             Match scoreMatch = Regex.Match(StringUtils.ToDBC(name), @"(\d+(\.\d+)?)分");
             score = scoreMatch.Success ? double.Parse(scoreMatch.Groups[1].Value) : 0;
-            list.Add(GetQuestionTitleModel(-(list.Count(q => q.SortNo < 0) + 1), title, type, i + 1));
+            list.Add(GetQuestionTitleModel(NextTitleSortNo(list), title, type, i + 1));
             return false;
+        }
+
+        /// <summary>
+        /// 大题标题和材料的序号：-1、-2……依次排下去
+        /// </summary>
+        private static int NextTitleSortNo(List<PaperQuestions> list)
+        {
+            return -(list.Count(q => q.SortNo < 0) + 1);
         }
 
         /// <summary>
@@ -341,7 +354,7 @@ namespace QuaveDex.Core
             Match first = new Regex(paper_question_regex_string).Match(content);
             string material = first.Success ? content.Substring(0, first.Index) : content;
             string questions = first.Success ? content.Substring(first.Index) : "";
-            PaperQuestions pq = GetQuestionTitleModel(-(list.Count(q => q.SortNo < 0) + 1), TitleContenHandler(material), QuestionType.Material, int.Parse(materialNo));
+            PaperQuestions pq = GetQuestionTitleModel(NextTitleSortNo(list), TitleContenHandler(material), QuestionType.Material, int.Parse(materialNo));
             pq.ParentQuestion = _parentQuestion != null && _parentQuestion.Count > 0 ? _parentQuestion[0] : null;
             list.Add(pq);
             _parentQuestion = _parentQuestion ?? new List<PaperQuestions>();
@@ -392,7 +405,7 @@ namespace QuaveDex.Core
                 {
                     type = ans.Length > 1 ? QuestionType.Multi : QuestionType.Single;
                 }
-                else if (CorrectJudgeQuestionAnswer(ans) == "对" || CorrectJudgeQuestionAnswer(ans) == "错")
+                else if (IsJudgeAnswer(CorrectJudgeQuestionAnswer(ans)))
                 {
                     type = QuestionType.Judge;
                 }
