@@ -425,7 +425,7 @@ namespace QuaveDex
             }
 
             category = cmbPaperType.Text;
-            if (cmbPaperType.SelectedValue.ToString() == "0")
+            if (string.IsNullOrEmpty(Convert.ToString(cmbPaperType.SelectedValue)) || cmbPaperType.SelectedValue.ToString() == "0")
             {
                 MsgBoxHelper.ShowOkBox("请选择试卷类别！", "提示", MessageBoxIcon.Error);
                 return false;
@@ -528,7 +528,7 @@ namespace QuaveDex
                 txtPassingScore.Focus();
                 return false;
             }
-            regex = new System.Text.RegularExpressions.Regex(@"^\d+(\.\d+)?", System.Text.RegularExpressions.RegexOptions.Compiled);
+            regex = new System.Text.RegularExpressions.Regex(@"^\d+(\.\d+)?$", System.Text.RegularExpressions.RegexOptions.Compiled);
             match = regex.Match(passingScore);
             if (match.Success)
             {

@@ -354,6 +354,10 @@ namespace QuaveDexServer
         private void ServeFile(HttpListenerContext context, string path)
         {
             string relative = Uri.UnescapeDataString(path).TrimStart('/').ToLowerInvariant();
+            if (relative == "")
+            {
+                relative = "index"; // 根地址（官网）
+            }
             string source = Path.ChangeExtension(relative, ".txt");
             string[] files = Directory.Exists(_wwwPath) ? Directory.GetFiles(_wwwPath, "*", SearchOption.AllDirectories) : new string[0];
             foreach (string file in files)

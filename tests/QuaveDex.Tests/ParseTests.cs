@@ -108,36 +108,51 @@ namespace QuaveDex.Tests
             }
         }
 
+        private static string WriteXls(string folder, string name, params string[][] rows)
+        {
+            IWorkbook workbook = new HSSFWorkbook();
+            ISheet sheet = workbook.CreateSheet();
+            for (int r = 0; r < rows.Length; r++)
+            {
+                IRow row = sheet.CreateRow(r);
+                for (int c = 0; c < rows[r].Length; c++)
+                {
+                    row.CreateCell(c).SetCellValue(rows[r][c]);
+                }
+            }
+            string xls = Path.Combine(folder, name);
+            using (FileStream fs = new FileStream(xls, FileMode.Create))
+            {
+                workbook.Write(fs);
+            }
+            return xls;
+        }
+
         [Fact]
-        public void AnExcelRowWithoutAQuestionTypeIsReported()
+        public void AnExcelSheetLooksAheadToItsLastRowAndReportsARowWithoutAQuestionType()
         {
             using (StandIn standIn = new StandIn())
             {
-                IWorkbook workbook = new HSSFWorkbook();
-                ISheet sheet = workbook.CreateSheet();
-                string[][] rows =
-                {
-                    new[] { "序号", "题型", "标题", "分值", "参考答案", "解析", "选项A", "选项B" },
-                    new[] { "-1", "单选题", "一、单选题", "2", "", "", "", "" },
-                    new[] { "1", "", "没有题型的题目", "2", "A", "", "甲", "乙" }
-                };
-                for (int r = 0; r < rows.Length; r++)
-                {
-                    IRow row = sheet.CreateRow(r);
-                    for (int c = 0; c < rows[r].Length; c++)
-                    {
-                        row.CreateCell(c).SetCellValue(rows[r][c]);
-                    }
-                }
-                string xls = Path.Combine(standIn.Folder, "没有题型.xls");
-                using (FileStream fs = new FileStream(xls, FileMode.Create))
-                {
-                    workbook.Write(fs);
-                }
-
+                string[] header = { "序号", "题型", "标题", "分值", "参考答案", "解析", "选项A", "选项B" };
                 List<string> errors = new List<string>();
-                ReadBack(xls, errors);
+                ReadBack(WriteXls(standIn.Folder, "没有题型.xls", header,
+                    new[] { "-1", "单选题", "一、单选题", "2", "", "", "", "" },
+                    new[] { "1", "", "没有题型的题目", "2", "A", "", "甲", "乙" }), errors);
                 Assert.Contains(errors, m => m.Contains("第 \"3行\" 题型"));
+
+                // A material section that ends the sheet: its stem looks ahead to the rows after it.
+                errors.Clear();
+                List<PaperQuestions> questions = ReadBack(WriteXls(standIn.Folder, "材料在最后.xls", header,
+                    new[] { "-1", "单选题", "一、单选题", "2", "", "", "", "" },
+                    new[] { "1", "单选题", "单选的题目", "", "A", "", "甲", "乙" },
+                    new[] { "-2", "材料题", "二、材料题", "10", "", "", "", "" },
+                    new[] { "-3", "材料题", "【材料1】材料的内容", "", "", "", "", "" },
+                    new[] { "1", "单选题", "材料下的题目", "", "B", "", "甲", "乙" }), errors);
+                Assert.Empty(errors);
+                PaperQuestions last = questions.Last();
+                Assert.Equal(10, last.Score);
+                Assert.Equal("【材料1】材料的内容", last.ParentQuestion.Title);
+                Assert.Equal(QuestionType.Material, questions.Single(q => q.Title == "二、材料题").QuestionType);
             }
         }
     }

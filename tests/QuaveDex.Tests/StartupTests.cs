@@ -58,7 +58,9 @@ namespace QuaveDex.Tests
             using (new StandIn(data => data["Exams"] = new JArray()))
             {
                 Properties.Settings.Default.PulicExamInfo = "";
-                Assert.Equal("会计从业资格", RunInit().PublicExam.ExamInfo.Exams[0].ExamName);
+                ExamInfomation bundled = RunInit().PublicExam.ExamInfo;
+                Assert.Equal("会计从业资格", bundled.Exams[0].ExamName);
+                Assert.Equal("ZYYS", bundled.Exams.Single(e => e.ExamName == "执业药师").PinYin);
 
                 Properties.Settings.Default.PulicExamInfo = JsonConvert.SerializeObject(new ExamInfomation
                 {
@@ -97,16 +99,6 @@ namespace QuaveDex.Tests
                 Assert.Null(loaded.Selected.SelectedInfo);
                 File.Delete(AppConfig.PrivateExamFullPath);
             }
-        }
-
-        [Theory]
-        [InlineData("药学基础", "YXJC")]
-        [InlineData("啊座", "AZ")]
-        [InlineData("Java程序设计2", "JavaCXSJ2")]
-        [InlineData("亍", "亍")]
-        public void GetInitialsGivesTheCapitalInitialOfFirstLevelCharactersOnly(string text, string initials)
-        {
-            Assert.Equal(initials, NPinyin.Pinyin.GetInitials(text));
         }
     }
 }

@@ -74,6 +74,42 @@ namespace QuaveDex.Tests
         }
 
         [Fact]
+        public void TheUploadFormRefusesAnUnchosenCategoryAndAPassScoreThatIsNotANumber()
+        {
+            using (new StandIn())
+            using (FrMain main = new FrMain())
+            using (Dialogs dialogs = new Dialogs())
+            {
+                main.Show();
+                // The window opens on 私有上传; 公开上传 puts --请选择-- before the server's categories.
+                typeof(FrMain).GetMethod("lblTabPulic_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(main, new object[] { null, null });
+                Properties.Settings.Default.PreExam = "10";
+                Properties.Settings.Default.PreSubject = "1001";
+                AppInitThread init = new AppInitThread();
+                init.OnGetPublicExamFinshed += new EventHandler<PublicExamEventArgs>(main.InitPublicExam);
+                init.Start(Program.CreateInitThreadPara());
+                init.initThread.Join();
+                ComboBox paperType = (ComboBox)Field(main, "cmbPaperType");
+                PumpUntil(() => paperType.Items.Cast<SubjectItem>().Any(i => i.ItemID == "102"));
+                Properties.Settings.Default.PreExam = Properties.Settings.Default.PreSubject = "";
+                ((TextBox)Field(main, "txtPaperName")).Text = "期中试卷";
+                ((TextBox)Field(main, "txtPaperYear")).Text = "2024";
+                TextBox passScore = (TextBox)Field(main, "txtPassingScore");
+                passScore.Text = "60a";
+                Func<bool> validate = () => (bool)typeof(FrMain).GetMethod("ValidateAndGetPaperInfo", BindingFlags.Instance | BindingFlags.NonPublic)
+                    .Invoke(main, new object[] { main.CreateOnePaper() });
+
+                Assert.Equal("--请选择--", paperType.Text);
+                Assert.False(validate());
+                paperType.Text = "模拟试题";
+                Assert.False(validate());
+                passScore.Text = "59.5";
+                Assert.True(validate());
+                Assert.Equal(new[] { "请选择试卷类别！", Properties.InfoResource.PAPER_PASS_SCORE_FORMTER_ERROR }, dialogs.Shown);
+            }
+        }
+
+        [Fact]
         public void AboutShowsTheAssemblyVersion()
         {
             string version = typeof(FrMain).Assembly.GetName().Version.ToString();

@@ -95,7 +95,7 @@ namespace QuaveDex.Core
             {
                 _sortNo++;
                 //下一题#89821802
-                if ((rowNo + 1) < _rows)//不是最后一行
+                if ((rowNo - 1) < _rows)//不是最后一行
                 {
                     // This is a look-ahead at the next row (index rowNo - 1), parsed without
                     // reporting errors. Parsing it overwrites _hasSortNo and _hasSocre with the
