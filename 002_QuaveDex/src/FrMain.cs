@@ -1361,7 +1361,7 @@ namespace QuaveDex
                 List<SubjectItem> items = new List<SubjectItem>()
                 {
                     new SubjectItem { ItemType="",ItemName="--请选择--"},
-                    new SubjectItem { ItemType="mnst",ItemName="模拟试题"}
+                    new SubjectItem { ItemID="mnst",ItemType="mnst",ItemName="模拟试题"}
                 };
                 cmbPaperType.DataSource = items;
                 // Index 1 skips the placeholder at index 0.

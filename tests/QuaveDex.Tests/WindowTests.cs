@@ -23,9 +23,9 @@ namespace QuaveDex.Tests
             target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(target, value);
         }
 
-        private static void Call(object target, string name)
+        private static object Call(object target, string name, params object[] args)
         {
-            target.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(target, null);
+            return target.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(target, args);
         }
 
         /// <summary>
@@ -82,7 +82,7 @@ namespace QuaveDex.Tests
             {
                 main.Show();
                 // The window opens on 私有上传; 公开上传 puts --请选择-- before the server's categories.
-                typeof(FrMain).GetMethod("lblTabPulic_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(main, new object[] { null, null });
+                Call(main, "lblTabPulic_Click", null, null);
                 Properties.Settings.Default.PreExam = "10";
                 Properties.Settings.Default.PreSubject = "1001";
                 AppInitThread init = new AppInitThread();
@@ -96,14 +96,19 @@ namespace QuaveDex.Tests
                 ((TextBox)Field(main, "txtPaperYear")).Text = "2024";
                 TextBox passScore = (TextBox)Field(main, "txtPassingScore");
                 passScore.Text = "60a";
-                Func<bool> validate = () => (bool)typeof(FrMain).GetMethod("ValidateAndGetPaperInfo", BindingFlags.Instance | BindingFlags.NonPublic)
-                    .Invoke(main, new object[] { main.CreateOnePaper() });
+                Func<bool> validate = () => (bool)Call(main, "ValidateAndGetPaperInfo", main.CreateOnePaper());
 
                 Assert.Equal("--请选择--", paperType.Text);
                 Assert.False(validate());
                 paperType.Text = "模拟试题";
                 Assert.False(validate());
                 passScore.Text = "59.5";
+                Assert.True(validate());
+
+                // 私有上传 of a subject without an allowed category falls back to 模拟试题, which uploads.
+                Call(main, "lblTabPrivte_Click", null, null);
+                Call(main, "BindListBox", "11", "1102");
+                Assert.Equal("模拟试题", paperType.Text);
                 Assert.True(validate());
                 Assert.Equal(new[] { "请选择试卷类别！", Properties.InfoResource.PAPER_PASS_SCORE_FORMTER_ERROR }, dialogs.Shown);
             }
