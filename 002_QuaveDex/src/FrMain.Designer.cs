@@ -766,7 +766,7 @@ namespace QuaveDex
 
             };
             PaperParseThread thread = new PaperParseThread();
-            thread.PassScore = double.Parse(this.txtPassingScore.Text);
+            thread.PassScore = this._currentPaperInfo.PassScore;
             thread.UploadNotice = this.lblUploadNotice.Text.Trim();
             thread.OnOutInfo += new EventHandler<OutInfoEventArgs>(paperParseThread_OnOutInfo);
             thread.OnPaperQuestionAnalysisFinshed += new QuaveDex.Business.Action<int, string>(this.BeginUpdateProcess);
