@@ -96,11 +96,6 @@ namespace QuaveDex.Core
         /// </summary>
         public event EventHandler<OutInfoEventArgs> OnOutInfo;
 
-        /// <summary>
-        /// 是否发现错误
-        /// </summary>
-        public bool HasError { get; private set; }
-
         protected TemplateResolveBase(TemplateResolveContext context)
         {
         }
@@ -116,7 +111,6 @@ namespace QuaveDex.Core
         /// </summary>
         protected void PaperHasError(string info)
         {
-            HasError = true;
             if (OnError != null)
             {
                 OnError(this, new OnErrorEventArgs() { Msg = info, ErrorReason = "" });
