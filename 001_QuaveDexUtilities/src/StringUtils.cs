@@ -28,8 +28,9 @@ namespace QuaveDex.Utilities
                     c[i] = (char)12288;
                     continue;
                 }
-                // Printable ASCII shifts by 65248, so 'A' (65) becomes 65313.
-                if (c[i] < 127)
+                // Printable ASCII (33-126) shifts by 65248, so 'A' (65) becomes 65313. Tabs, line
+                // breaks and other control characters stay unchanged.
+                if (c[i] > 32 && c[i] < 127)
                     c[i] = (char)(c[i] + 65248);
             }
             return new string(c);

@@ -33,9 +33,8 @@ namespace QuaveDex.Utilities
                 StringBuilder wordText = new StringBuilder();
                 // The returned text always begins with a line break.
                 wordText.AppendLine();
-                // Only a path ending in lowercase ".doc" loads as Doc. Every other path loads as
-                // Docx.
-                document.LoadFromFileInReadMode(docPath, docPath.EndsWith(".doc") ? FileFormat.Doc : FileFormat.Docx);
+                // A path ending in ".doc", in any case, loads as Doc. Every other path loads as Docx.
+                document.LoadFromFileInReadMode(docPath, docPath.EndsWith(".doc", StringComparison.OrdinalIgnoreCase) ? FileFormat.Doc : FileFormat.Docx);
 
                 foreach (Section sec in document.Sections)
                 {

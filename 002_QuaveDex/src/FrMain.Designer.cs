@@ -236,8 +236,8 @@ namespace QuaveDex
                 this.txtInfo.Text = "";
                 filename = ofd.FileName;
                 string fileNameNoExten = Path.GetFileNameWithoutExtension(filename);
-                string ext = Path.GetExtension(filename);
-                if (wordExtension.IndexOf(ext) == -1)
+                string ext = Path.GetExtension(filename).ToLower();
+                if (Array.IndexOf(wordExtension.Split(','), ext) == -1)
                 {
                     MsgBoxHelper.ShowOkBox(Properties.InfoResource.FILE_FORMAT_ERROR, "提示", MessageBoxIcon.Error);
                     return;
@@ -258,7 +258,7 @@ namespace QuaveDex
                 }
 
                 FileInfo chkFInfo = new FileInfo(filename);
-                long fileSize = chkFInfo.Length / 1024 / 1024;
+                double fileSize = chkFInfo.Length / 1024.0 / 1024;
                 if (fileSize > 10)
                 {
                     MsgBoxHelper.ShowOkBox(Properties.InfoResource.FILE_OVER_SIZE, "提示", MessageBoxIcon.Error);
@@ -801,9 +801,11 @@ namespace QuaveDex
             loginTip.ShowDialog();
 
             //每次出现登录窗口后重绘标题栏，修正标题栏显示的用户名
-            var gh = this.pnTitle.CreateGraphics();
-            PaintEventArgs e1 = new PaintEventArgs(gh, this.pnTitle.ClientRectangle);
-            pnTitle_Paint(pnTitle, e1);
+            using (var gh = this.pnTitle.CreateGraphics())
+            {
+                PaintEventArgs e1 = new PaintEventArgs(gh, this.pnTitle.ClientRectangle);
+                pnTitle_Paint(pnTitle, e1);
+            }
         }
 
         /// <summary>

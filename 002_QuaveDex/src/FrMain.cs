@@ -681,8 +681,11 @@ namespace QuaveDex
                     UserInfoInstance.Instance = new UserInfo();
                     // Painting directly through CreateGraphics updates the title bar immediately,
                     // without waiting for a paint cycle.
-                    PaintEventArgs e1 = new PaintEventArgs(this.pnTitle.CreateGraphics(), pnTitle.ClientRectangle);
-                    pnTitle_Paint(pnTitle, e1);
+                    using (Graphics gh = this.pnTitle.CreateGraphics())
+                    {
+                        PaintEventArgs e1 = new PaintEventArgs(gh, pnTitle.ClientRectangle);
+                        pnTitle_Paint(pnTitle, e1);
+                    }
 
                     checkBox1.Visible = false;
                     treeView1.Visible = false;
@@ -883,9 +886,11 @@ namespace QuaveDex
         {
             // Redraws the raised border across the whole client area, because the borderless form
             // has no system frame.
-            Graphics g = this.CreateGraphics();
-            g.Clear(this.BackColor);
-            ControlPaint.DrawBorder3D(g, this.ClientRectangle, Border3DStyle.Raised);
+            using (Graphics g = this.CreateGraphics())
+            {
+                g.Clear(this.BackColor);
+                ControlPaint.DrawBorder3D(g, this.ClientRectangle, Border3DStyle.Raised);
+            }
         }
 
         /// <summary>
@@ -1036,10 +1041,13 @@ namespace QuaveDex
             Graphics g = e.Graphics;
             g.Clear(pnTitle.BackColor);
             g.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
-            g.DrawString(this.Text, new Font("宋体", 12), new SolidBrush(Color.White), 5.0f, 6.0f);
+            using (Font titleFont = new Font("宋体", 12), userFont = new Font("宋体", 10))
+            {
+                g.DrawString(this.Text, titleFont, Brushes.White, 5.0f, 6.0f);
 
-            string user = EncryptUtils.DEncrypt(UserInfoInstance.Instance.UserName);
-            g.DrawString(user, new Font("宋体", 10), new SolidBrush(Color.White), 150.0f, 10.0f);
+                string user = EncryptUtils.DEncrypt(UserInfoInstance.Instance.UserName);
+                g.DrawString(user, userFont, Brushes.White, 150.0f, 10.0f);
+            }
         }
 
         /// <summary>

@@ -12,9 +12,11 @@ namespace QuaveDex
         /// </summary>
         public static DialogResult ShowOkBox(string msg, string title, MessageBoxIcon messageBoxIcon)
         {
-            var msgBox = new MsgBox(msg, title, messageBoxIcon);
-            msgBox.SetButtons(new string[] { "确定" }, new DialogResult[] { DialogResult.OK }, 1);
-            return msgBox.ShowDialog();
+            using (var msgBox = new MsgBox(msg, title, messageBoxIcon))
+            {
+                msgBox.SetButtons(new string[] { "确定" }, new DialogResult[] { DialogResult.OK }, 1);
+                return msgBox.ShowDialog();
+            }
         }
 
         /// <summary>
@@ -22,11 +24,13 @@ namespace QuaveDex
         /// </summary>
         public static DialogResult ShowYesNoBox(string msg, string title, MessageBoxIcon messageBoxIcon)
         {
-            var msgBox = new MsgBox(msg, title, messageBoxIcon);
-            // Both presets pass 1 as the default button number, the same value the single-button
-            // box uses.
-            msgBox.SetButtons(new string[] { "是", "否" }, new DialogResult[] { DialogResult.Yes, DialogResult.No }, 1);
-            return msgBox.ShowDialog();
+            using (var msgBox = new MsgBox(msg, title, messageBoxIcon))
+            {
+                // Both presets pass 1 as the default button number, the same value the
+                // single-button box uses.
+                msgBox.SetButtons(new string[] { "是", "否" }, new DialogResult[] { DialogResult.Yes, DialogResult.No }, 1);
+                return msgBox.ShowDialog();
+            }
         }
 
         /// <summary>
@@ -34,12 +38,14 @@ namespace QuaveDex
         /// </summary>
         public static DialogResult Show(string msg, string title, MessageBoxIcon messageBoxIcon, string[] buttonsName, DialogResult[] dialogResults, int defaultButtonNo)
         {
-            var msgBox = new MsgBox(msg, title, messageBoxIcon);
-            // Captions and results go through unchanged; the presets above pair each caption with
-            // the result at the same index, so callers should keep both arrays the same length and
-            // order.
-            msgBox.SetButtons(buttonsName, dialogResults, defaultButtonNo);
-            return msgBox.ShowDialog();
+            using (var msgBox = new MsgBox(msg, title, messageBoxIcon))
+            {
+                // Captions and results go through unchanged; the presets above pair each caption
+                // with the result at the same index, so callers should keep both arrays the same
+                // length and order.
+                msgBox.SetButtons(buttonsName, dialogResults, defaultButtonNo);
+                return msgBox.ShowDialog();
+            }
         }
     }
 }

@@ -7,6 +7,7 @@ using NPOI.SS.UserModel;
 using QuaveDex.Core;
 using QuaveDex.Entity;
 using QuaveDex.Entity.Enum;
+using QuaveDex.Utilities;
 using Xunit;
 
 namespace QuaveDex.Tests
@@ -94,6 +95,7 @@ namespace QuaveDex.Tests
         [InlineData("固定资产", "泄题资产", "敏感词“泄题”")]
         [InlineData("【答案】：对", "【答案】：对\n【答案部分】\n【答案部分】", "试卷读取失败")]
         [InlineData("4．会计主体", "5．会计主体", "题号不连续")]
+        [InlineData("【答案】：对", "", "第 6 题缺少答案")]
         public void FaultsInAWordPaperAreReported(string find, string replace, string message)
         {
             using (StandIn standIn = new StandIn())
@@ -153,7 +155,22 @@ namespace QuaveDex.Tests
                 Assert.Equal(10, last.Score);
                 Assert.Equal("【材料1】材料的内容", last.ParentQuestion.Title);
                 Assert.Equal(QuestionType.Material, questions.Single(q => q.Title == "二、材料题").QuestionType);
+
+                // A stem with no questions, followed by a stem whose next row is a question.
+                errors.Clear();
+                ReadBack(WriteXls(standIn.Folder, "空题干.xls", header,
+                    new[] { "-1", "单选题", "一、单选题", "2", "", "", "", "" },
+                    new[] { "-2", "单选题", "二、单选题", "2", "", "", "", "" },
+                    new[] { "1", "单选题", "单选的题目", "", "A", "", "甲", "乙" }), errors);
+                Assert.Contains(errors, m => m.Contains("题干下不存在题目"));
             }
+        }
+
+        [Fact]
+        public void FullWidthConversionLeavesTabsAndLineBreaksAlone()
+        {
+            Assert.Equal("Ａ　１\t\r\n", StringUtils.ToSBC("A 1\t\r\n"));
+            Assert.Equal("A 1\t\r\n", StringUtils.ToDBC("Ａ　１\t\r\n"));
         }
     }
 }

@@ -42,5 +42,21 @@ namespace QuaveDex.Tests
                 Assert.EndsWith("/Upload/Update/update.txt", project.UpdateUrl);
             }
         }
+
+        [Fact]
+        public void AVersionReplyThatIsNotJsonReportsNoUpdate()
+        {
+            using (StandIn standIn = new StandIn())
+            {
+                // The version address then answers with the stand-in's HTML page.
+                Properties.Settings.Default["ServerUrl"] = standIn.Server.Url + "/faq?";
+                bool? hasNewVersion = null;
+                CheckUpdateThread check = new CheckUpdateThread();
+                check.OnCheckUpdateFinshed += (found, p) => hasNewVersion = found;
+                check.CheckUpdate();
+
+                Assert.Equal(false, hasNewVersion);
+            }
+        }
     }
 }

@@ -89,13 +89,22 @@ namespace QuaveDex.Business
                 // null check.
                 return new Services.ServerProject();
             }
-            QuaveDex.Services.ServiceResult sr = JsonConvert.DeserializeObject<QuaveDex.Services.ServiceResult>(JsonString);
-            if(sr.StatusCode != 200)
+            try
             {
-                // Any status other than 200 is treated the same as no reply.
+                QuaveDex.Services.ServiceResult sr = JsonConvert.DeserializeObject<QuaveDex.Services.ServiceResult>(JsonString);
+                if(sr == null || sr.StatusCode != 200)
+                {
+                    // Any status other than 200 is treated the same as no reply.
+                    return new Services.ServerProject();
+                }
+                return sr.Data?.ToObject<QuaveDex.Services.ServerProject>() ?? new Services.ServerProject();
+            }
+            catch (JsonException)
+            {
+                // A reply that is not a ServiceResult, such as an HTML page, is treated the same as
+                // no reply, so the worker thread does not end the program.
                 return new Services.ServerProject();
             }
-            return sr.Data.ToObject<QuaveDex.Services.ServerProject>();
         }
     }
 }

@@ -95,20 +95,17 @@ namespace QuaveDex.Core
             {
                 _sortNo++;
                 //下一题#89821802
+                PaperQuestions nextQuestion = null;
                 if ((rowNo - 1) < _rows)//不是最后一行
                 {
                     // This is a look-ahead at the next row (index rowNo - 1), parsed without
                     // reporting errors. Parsing it overwrites _hasSortNo and _hasSocre with the
                     // next row's values.
-                    _nextQuestion = GetQuestionFromRow(_questionTable.Rows[rowNo - 1], rowNo + 1);
-                }
-                else
-                {
-                    _nextQuestion = null;
+                    nextQuestion = GetQuestionFromRow(_questionTable.Rows[rowNo - 1], rowNo + 1);
                 }
                 //上一题是题干并且上一题不是材料题，下一题也是题干也是材料题 #90144830
-                if (_nextQuestion != null && _nextQuestion.SortNo < 0
-                    && _nextQuestion.QuestionType == QuestionType.Material
+                if (nextQuestion != null && nextQuestion.SortNo < 0
+                    && nextQuestion.QuestionType == QuestionType.Material
                     && question.QuestionType == QuestionType.Material
                     && this._parentQuestion != null && this._parentQuestion[0].QuestionType != QuestionType.Material)
                 {
@@ -117,8 +114,11 @@ namespace QuaveDex.Core
                 }
                 else
                 {
+                    // The previous stem is checked against its own look-ahead, so the look-ahead
+                    // of this stem is kept only after it.
                     SetParentQuestionTitle(question);
                 }
+                _nextQuestion = nextQuestion;
                 // Stems get a running negative number regardless of the sheet's value, so the
                 // third stem is stored as -3.
                 questionsList.Add(GetQuestionTitleModel(-this._sortNo, question.Title, question.QuestionType, rowNo));

@@ -122,8 +122,9 @@ namespace QuaveDex.Core
                 if (match_next != null && match_next.Success)
                 {
                     // The body runs from just past the question number to the start of the next
-                    // question; the +1 skips the separator after the number.
-                    qtLength = match_next.Index - qno_group.Index - qno_group.Length;
+                    // question; the +1 skips the separator after the number, and the -1 keeps the
+                    // length within the next question's start.
+                    qtLength = match_next.Index - qno_group.Index - qno_group.Length - 1;
                     qContent = questionsText.Substring(qno_group.Index + qno_group.Length + 1, qtLength);
                 }
                 else
@@ -317,26 +318,26 @@ namespace QuaveDex.Core
                 string titleAndOptionsText = GetQuestionTitleAndOptionText(qContent, aMatch, pMatch);
                 //答案
                 string anwserValue = aMatch.Success ? aMatch.Groups[1].Value : "";
+                //截取答案标记之后的内容
+                int answerIndex = qContent.IndexOf("答案】");
+                if (answerIndex > -1 && qContent.IndexOf("【解析】") > -1)
+                {
+                    // The +3 skips "答案】" and then a colon, if one follows; the answer is the text up
+                    // to 【解析】 with line breaks removed, overriding the regex answer.
+                    string answerText = qContent.Substring(answerIndex + 3, qContent.IndexOf("【解析】") - answerIndex - 3).TrimStart(':', '：');
+                    answerText = answerText.Replace("\r\n", "");
+                    anwserValue = answerText;
+                }
+                else if (answerIndex > -1)
+                {
+                    string answerText = qContent.Substring(answerIndex + 3).TrimStart(':', '：');
+                    answerText = answerText.Replace("\r\n", "");
+                    anwserValue = answerText;
+                }
                 //是否是判断题
                 if (qt == QuestionType.Judge)
                 {
                     anwserValue = CorrectJudgeQuestionAnswer(anwserValue);
-                }
-                //截取答案标记之后的内容
-                int answerIndex = qContent.IndexOf("答案】");
-                if (qContent.IndexOf("【解析】") > -1)
-                {
-                    // The +4 skips "答案】" and one following character; the answer is the text up to
-                    // 【解析】 with line breaks removed, overriding the regex answer.
-                    string answerText = qContent.Substring(answerIndex + 4, qContent.IndexOf("【解析】") - answerIndex - 4);
-                    answerText = answerText.Replace("\r\n", "");
-                    anwserValue = answerText;
-                }
-                else
-                {
-                    string answerText = qContent.Substring(answerIndex + 4);
-                    answerText = answerText.Replace("\r\n", "");
-                    anwserValue = answerText;
                 }
                 GetQuestionTitleAndOption(titleAndOptionsText, out qname, out answer, ref qt, qno, ref isBlankPGd, anwserValue, isMaterial);
                 qsWhile = GetQuestionScore(qs, isSetScoreAlone, qno, ref qname);
